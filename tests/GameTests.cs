@@ -107,7 +107,8 @@ public class GameTests
         Do("tap Grab");
         Assert.Contains("[sound] handsound plays Falling", output.ToString());
         Assert.False(Find("Grab").GetComponent<BoxCollider2D>().enabled);
-        Do("wait 1.1");
+        Do("tap Grab", "wait 1.1");
+        Assert.Equal(2, output.ToString().Split("handsound plays Falling").Length);
         Assert.Equal(0.97f, Claw.y, 2);
         Do("wait 1.5");
         Assert.Equal(3.3f, Claw.y, 2);
@@ -332,6 +333,7 @@ public class GameTests
         var sample = Find("iTweenSample").transform;
         var angles = Enumerable.Range(0, 150).Select(_ => { Do("wait 0.02"); return sample.eulerAngles.x; }).ToList();
         Assert.True(angles.Max() > 89 && angles.Last() < angles.Max() && angles.Min() < 0);
+        Assert.True(angles.Zip(angles.Skip(1)).Max(p => Math.Abs(p.First - p.Second)) < 20);
         Assert.Contains(Engine.Labels, l => l.StartsWith("iTween can spin"));
         Do("click http://itween.pixelplacement.com");
         Assert.Contains("[open] http://itween.pixelplacement.com", output.ToString());
