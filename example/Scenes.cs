@@ -237,7 +237,7 @@ public static class Scenes
 
         // The collection (x 18.7): three pages of twelve toys, shown when saved.
         var collection = Hidden(Obj("CollectionScreen", null, 18.7f, 0, false));
-        var pages = new[] { "boy", "girl", "normal" }.Select((kind, p) => Obj("Page" + (p + 1), collection, 18.7f, 0)).ToArray();
+        var pages = Enumerable.Range(1, 3).Select(p => Obj("Page" + p, collection, 18.7f, 0)).ToArray();
         var saved = collection.AddComponent<Collections>();
         saved.boy = Shelf(pages[0], "boy");
         saved.girl = Shelf(pages[1], "girl");

@@ -211,9 +211,9 @@ public class GameTests
         Assert.False(Active("Egg1"));
         Assert.Contains("[sound] effclick plays effect", output.ToString());
         var toy = Find("Toy").GetComponent<SpriteRenderer>().sprite.name;
-        string[] names = { "", "boy", "girl", "normal" };
-        Assert.StartsWith(names[int.Parse(kind)], toy);
-        Assert.Contains($"egg{kind}{toy.Substring(names[int.Parse(kind)].Length)}\t1", File.ReadAllText("PlayerPrefs.txt"));
+        var prefix = new[] { "", "boy", "girl", "normal" }[int.Parse(kind)];
+        Assert.StartsWith(prefix, toy);
+        Assert.Contains($"egg{kind}{toy.Substring(prefix.Length)}\t1", File.ReadAllText("PlayerPrefs.txt"));
         Do("tap GameScene");
         Assert.Equal(0, CameraX);
         Assert.False(Active("OpenedEgg"));
