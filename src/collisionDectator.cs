@@ -221,6 +221,8 @@ public class collisionDectator : MonoBehaviour
         JoyStick.GetComponent<BoxCollider2D>().enabled = true;
         iTween.RotateTo(left.gameObject, iTween.Hash("x", 0, "y", 0, "z", -5f, "time", 1f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
         iTween.RotateTo(right.gameObject, iTween.Hash("x", 0, "y", 0, "z", -5f, "time", 1f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
+        left.GetComponent<PolygonCollider2D>().enabled = true;
+        right.GetComponent<PolygonCollider2D>().enabled = true;
     }
 
     /// <summary>
