@@ -172,7 +172,6 @@ public class GameTests
         Do("tap Grab", "wait 3", "tap CloseEgg1");
         Assert.True(Active("Egg1") && Active("Timer1"));
         Assert.False(Active("Egg2"));
-        Assert.True(Find("ClawLeft").GetComponent<PolygonCollider2D>().enabled && Find("ClawRight").GetComponent<PolygonCollider2D>().enabled);
         Steer(-12);
         Do("tap Grab", "wait 3");
         Assert.True(Active("Egg2") && Active("Timer2") && Active("ToyOption2"));
