@@ -19,7 +19,7 @@ public class TimerSlot : MonoBehaviour
 	public GameObject slotMsg;
 	private float remanintime;
 	private int timerand;
-	bool timeEnd=true;
+	bool counting=true;
 	void OnEnable ()
 	{
 		// Int Random.Range excludes its max, so the time is 10..89 or 10..39 seconds, each branch
@@ -31,7 +31,7 @@ public class TimerSlot : MonoBehaviour
 		else{
 			allocatedTime = Random.Range (10, 40);
 		}
-		timeEnd = true;
+		counting = true;
 		remanintime = allocatedTime;
 		min = allocatedTime/60;
 		sec = allocatedTime%60;
@@ -45,7 +45,7 @@ public class TimerSlot : MonoBehaviour
 
 	void Update ()
 	{
-		if (timeEnd) {
+		if (counting) {
 			remanintime = remanintime - Time.deltaTime;
 			// Truncation reaches 0 while up to a second remains, e.g. 0.7 becomes 0.
 			allocatedTime = (int)remanintime;
@@ -71,7 +71,7 @@ public class TimerSlot : MonoBehaviour
 				eggReady.GetComponent<Obj_Movement> ().enabled = true;
 				eggReady.GetComponent<ButtonClicked> ().SendMessageToTraget = "ShowEggScreen";
 			}
-			timeEnd = false;
+			counting = false;
 			gameObject.SetActive(false);
 			if (timer.activeInHierarchy) {
 				timer.SetActive (false);	
@@ -79,6 +79,6 @@ public class TimerSlot : MonoBehaviour
 		}
 	}
 	void OnDisable(){
-		timeEnd = false;
+		counting = false;
 	}
 }
