@@ -31,7 +31,7 @@ public class EggRegenrate : MonoBehaviour {
     }
 
     /// <summary>
-    /// Generationings the objects.
+    /// Clears the field and puts a random coin on each coin spot and a random egg on each egg spot.
     /// </summary>
     public void GenerationingObjects()
     {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// General sounds.
+/// Plays the click, effect and claw sounds on the scene's sound objects.
 /// </summary>
 public class GeneralSounds : MonoBehaviour
 {
@@ -11,7 +11,7 @@ public class GeneralSounds : MonoBehaviour
 	public static AudioClip audio3;
 
     /// <summary>
-    /// Clicks the sounds.
+    /// Plays a random button click.
     /// </summary>
 	public static void ClickSounds()
 	{
@@ -23,7 +23,7 @@ public class GeneralSounds : MonoBehaviour
 	}
 
     /// <summary>
-    /// Effects the sounds.
+    /// Plays a random effect, as when an egg opens.
     /// </summary>
     public static void effectSounds()
     {
@@ -34,7 +34,7 @@ public class GeneralSounds : MonoBehaviour
     }
 
     /// <summary>
-    /// Moves the hand.
+    /// Plays the claw's falling sound as it goes down.
     /// </summary>
     public static void MoveHand()
     {
