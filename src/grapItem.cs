@@ -70,7 +70,7 @@ public class grapItem : MonoBehaviour {
 		}
 	}
 	void Close(){
-		// If a collision was flagged, the claw stays open and does not rise.
+		// With an item caught, collisionDectator closes the claw and lifts it instead.
 		if (collisionDectator.iscollidedd == 0) {
 			iTween.RotateTo (left.gameObject, iTween.Hash ("x", 0, "y", 0, "z", 0f, "time", 0.2f, "easetype", iTween.EaseType.linear));
 			iTween.RotateTo (right.gameObject, iTween.Hash ("x", 0, "y", 0, "z", 0f, "time", 0.2f, "easetype", iTween.EaseType.linear));
