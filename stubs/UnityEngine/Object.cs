@@ -111,32 +111,32 @@ namespace UnityEngine
     /// <summary>Position and angles add up along the parents, with no parent rotation or scale.</summary>
     public sealed class Transform : Component
     {
-        Transform up;
+        Transform parentTransform;
         internal readonly List<Transform> children = new();
         public Vector3 localPosition, localEulerAngles;
 
         public Vector3 position
         {
-            get => up ? up.position + localPosition : localPosition;
-            set => localPosition = up ? value - up.position : value;
+            get => parentTransform ? parentTransform.position + localPosition : localPosition;
+            set => localPosition = parentTransform ? value - parentTransform.position : value;
         }
 
         public Vector3 eulerAngles
         {
-            get => up ? up.eulerAngles + localEulerAngles : localEulerAngles;
-            set => localEulerAngles = up ? value - up.eulerAngles : value;
+            get => parentTransform ? parentTransform.eulerAngles + localEulerAngles : localEulerAngles;
+            set => localEulerAngles = parentTransform ? value - parentTransform.eulerAngles : value;
         }
 
         /// <summary>A new parent keeps the object where it is in the world.</summary>
         public Transform parent
         {
-            get => up;
+            get => parentTransform;
             set
             {
                 Vector3 p = position, e = eulerAngles;
-                if (up) up.children.Remove(this); else Engine.roots.Remove(gameObject);
-                up = value;
-                if (up) up.children.Add(this); else { Engine.roots.Add(gameObject); gameObject.inScene = true; }
+                if (parentTransform) parentTransform.children.Remove(this); else Engine.roots.Remove(gameObject);
+                parentTransform = value;
+                if (parentTransform) parentTransform.children.Add(this); else { Engine.roots.Add(gameObject); gameObject.inScene = true; }
                 position = p;
                 eulerAngles = e;
             }
