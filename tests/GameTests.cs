@@ -1,5 +1,5 @@
-// One short test a job, driving the example's scenes with the commands a player types, then the rules
-// the jobs rest on. Each test starts from PlayerPrefs.DeleteAll in the tests' own output folder.
+// Tests that play the example's scenes with the commands a player types, one for each thing the game
+// does, then the rules beneath. Each starts from PlayerPrefs.DeleteAll in the tests' own output folder.
 using System;
 using System.IO;
 using System.Linq;
